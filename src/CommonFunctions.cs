@@ -1,0 +1,6 @@
+namespace ChurchCerts
+{
+    class CommonFunctions
+    {
+    }
+}
