@@ -70,6 +70,7 @@ namespace ChurchCerts
                 else if (Prop.PropertyType == typeof(DateTime))
                     Prop.SetValue(Record, DateTime.Today, null);
             }
+            dgvList.CurrentCell = null;
             ShowRecord(Record);
         }
 
