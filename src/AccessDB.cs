@@ -31,6 +31,8 @@ namespace ChurchCerts
             }
             finally
             {
+                if (Conn != null)
+                    Conn.Close();
                 Conn = null;
                 DSet = null;
             }
@@ -49,6 +51,8 @@ namespace ChurchCerts
             }
             finally
             {
+                if (Conn != null)
+                    Conn.Close();
                 Conn = null;
             }
         }

@@ -32,6 +32,8 @@ namespace ChurchCerts
             }
             finally
             {
+                if (connection != null)
+                    connection.Close();
                 connection = null;
                 dt = null;
             }

@@ -11,7 +11,7 @@ namespace ChurchCerts
         #region Methods
         protected static string ConnectionString
         {
-            get { return @"Provider=Microsoft.ACE.OLEDB.12.0;" + @"Data Source=D:\PROJECTS-DOTNET\ChurchCertificates\ChurchCerts\ChurchCerts.mdb"; }
+            get { return @"Provider=Microsoft.ACE.OLEDB.12.0;" + "Data Source=" + Program.apppath + @"\ChurchCerts.mdb"; }
         }
         protected static DataTable ExecuteSelectQuery(String SQL, String DBPath = "")
         {
@@ -28,6 +28,8 @@ namespace ChurchCerts
             }
             finally
             {
+                if (objConnection != null)
+                    objConnection.Close();
                 objConnection = null;
                 objDataSet = null;
             }
@@ -46,6 +48,8 @@ namespace ChurchCerts
             }
             finally
             {
+                if (objConnection != null)
+                    objConnection.Close();
                 objConnection = null;
             }
         }

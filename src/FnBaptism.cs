@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Data.OleDb;
 using System.IO;
+using System.Globalization;
 
 namespace ChurchCerts
 {
@@ -36,7 +37,7 @@ namespace ChurchCerts
                     }
                     if (checkDOB)
                     {
-                        strquery = strquery + " and (bornon >= #" + FDOB.ToString("MM/dd/yyyy") + "# and bornon<=#" + TDOB.ToString("MM/dd/yyyy") + "#)";
+                        strquery = strquery + " and (bornon >= #" + FDOB.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "# and bornon<=#" + TDOB.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
                     }
                     int RyearValue;
                     if (Ryear.Length > 0 && int.TryParse(Ryear.Trim(), out RyearValue))
@@ -452,7 +453,7 @@ namespace ChurchCerts
             SqlConnection sqlconnection = null;
             try
             {
-                String strquery = "select count(*) as RecCount from  cms_baptism where len(AlertMsg)>0";
+                String strquery = "select count(*) as RecCount from  cms_baptism where isdeleted=0 and len(AlertMsg)>0";
                 int RecCount = 0;
                 DataTable dtb = ExecuteSelectQuery(strquery);
                 foreach (DataRow row in dtb.Rows)

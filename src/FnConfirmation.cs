@@ -7,6 +7,7 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Data;
+using System.Globalization;
 
 namespace ChurchCerts
 {
@@ -42,7 +43,7 @@ namespace ChurchCerts
 
                 if (checkDOC)
                 {
-                    SQL = SQL + " and (confirmedon >= #" + FDOC.ToString("MM/dd/yyyy") + "# and confirmedon<=#" + TDOC.ToString("MM/dd/yyyy") + "#)";
+                    SQL = SQL + " and (confirmedon >= #" + FDOC.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "# and confirmedon<=#" + TDOC.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
                 }
 
                 SQL += " Order by CID desc";

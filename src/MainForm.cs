@@ -135,7 +135,7 @@ namespace ChurchCerts
                 return;
             switch (cboRegister.SelectedIndex)
             {
-                case 0: FnBaptism.DeleteBaptismRecord(ID); break;
+                case 0: FnBaptism.DeleteBaptismRecord(ID); ShowAlertCount(); break;
                 case 1: FnConfirmation.DeleteConfirmationRecord(ID); break;
                 case 2: FnDeath.DeleteDeathRecord(ID); break;
                 default: FnMarriage.DeleteMarriageRecord(ID); break;

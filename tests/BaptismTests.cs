@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using ChurchCerts;
 using Xunit;
@@ -66,6 +67,20 @@ public class BaptismTests : TempDatabase
         int ID = FnBaptism.SaveBaptismDetails(NewBaptism("Mary Thomas", 2020, 7));
         Assert.Equal(new[] { ID }, Search("", true, new DateTime(2020, 1, 5), new DateTime(2020, 1, 5), ""));
         Assert.Empty(Search("", true, new DateTime(2020, 1, 6), new DateTime(2020, 2, 1), ""));
+        Assert.Equal(new[] { ID }, InGermanCulture(() => Search("", true, new DateTime(2020, 1, 5), new DateTime(2020, 1, 5), "")));
+    }
+
+    [Fact]
+    public void A_search_leaves_no_database_connection_open()
+    {
+        FnBaptism.SaveBaptismDetails(NewBaptism("Mary Thomas", 2020, 7));
+        //the connections that earlier tests left to the garbage collector are let go first
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        int Before = Directory.GetFiles("/proc/self/fd").Length;
+        for (int i = 0; i < 10; i++)
+            Search("Mary", false, DateTime.Today, DateTime.Today, "");
+        Assert.Equal(Before, Directory.GetFiles("/proc/self/fd").Length);
     }
 
     [Fact]

@@ -39,6 +39,7 @@ public class ConfirmationTests : TempDatabase
         Assert.Equal(new[] { Other, ID }, Search("", false, Day, Day));
         Assert.Equal(new[] { ID }, Search("Kunnel", false, Day, Day));
         Assert.Equal(new[] { ID }, Search("", true, new DateTime(2019, 1, 1), Day));
+        Assert.Equal(new[] { ID }, InGermanCulture(() => Search("", true, new DateTime(2019, 1, 1), Day)));
         Assert.Equal(new[] { Other }, Search("", false, Day, Day, 1));
         Assert.Equal("28/Apr/2019", FnConfirmation.SearchConfirmation("Kunnel", false, Day, Day)[0].confirmedon);
 

@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Threading;
 using ChurchCerts;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -34,6 +36,21 @@ public abstract class TempDatabase : IDisposable
         {
             Connection.Open();
             new SqliteCommand(SQL, Connection).ExecuteNonQuery();
+        }
+    }
+
+    //the job run as on a machine whose culture writes dates with dots, not slashes
+    protected static T InGermanCulture<T>(Func<T> Job)
+    {
+        CultureInfo Culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            return Job();
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = Culture;
         }
     }
 
