@@ -1,7 +1,6 @@
 using System;
 using System.Data.OleDb;
 using System.Data;
-using System.Windows.Forms;
 using System.Data.SqlClient;
 
 
@@ -11,7 +10,6 @@ namespace ChurchCerts
     {
         protected static string ConnectionStr(string dbpath)
         {
-            String path = Application.ExecutablePath; 
             String connString = @"Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + dbpath +"ChurchCerts.mdb";
             return connString;
         }

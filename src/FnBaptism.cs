@@ -359,12 +359,7 @@ namespace ChurchCerts
         //this function will generate the report depending on the data and return the file name
         public static String GenerateBaptismReport(Int32 CertificateID)
         {            
-            DataTable table = new DataTable();
-            List<ClsBaptism> lstBaptism = new List<ClsBaptism>();
-            ClsBaptism objBaptism = new ClsBaptism();
-            objBaptism = GetBaptismDetailsForReport(CertificateID);
-            lstBaptism.Add(objBaptism);
-            table = Common.ToDataTable(lstBaptism);            
+            ClsBaptism objBaptism = GetBaptismDetailsForReport(CertificateID);
             String strHTMLTablePage = functions.GetReportTemplate("baptism.rpt");
             if (strHTMLTablePage == "TFDE")
             {

@@ -268,8 +268,7 @@ namespace ChurchCerts
 
         public static string  GenerateConfirmationReport(int CertificateID)
         {
-            ClsConfirmation obj = new ClsConfirmation();
-            obj = FnConfirmation.GetConfirmationDetailsForReport(CertificateID);
+            ClsConfirmation obj = FnConfirmation.GetConfirmationDetailsForReport(CertificateID);
             string Template;
 
             Template = functions.GetReportTemplate("confirmation.rpt");

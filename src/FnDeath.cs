@@ -355,9 +355,7 @@ namespace ChurchCerts
 
         public static string GenerateDeathReport(int CertificateID)
         {
-            Death objDeath = new Death();
-
-            objDeath = GetDeathDetailsForReport(CertificateID);
+            Death objDeath = GetDeathDetailsForReport(CertificateID);
 
             //get the report template
             string RS = functions.GetReportTemplate("death.rpt");

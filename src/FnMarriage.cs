@@ -379,8 +379,7 @@ namespace ChurchCerts
 
         public static string GenerateMarriageReport(int CertificateID)
         {
-            Marriage objMarriage = new Marriage();
-            objMarriage = GetMarriageDetailsForReport(CertificateID);
+            Marriage objMarriage = GetMarriageDetailsForReport(CertificateID);
 
             string sReportTemplate = functions.GetReportTemplate("marriage.rpt");
             if (sReportTemplate == "TFDE")
