@@ -369,7 +369,6 @@ namespace ChurchCerts
             //write the generated file to the Path..return this file name
             String strPath = Program.ReportPath + "baptism.html";
             strHTMLTablePage = strHTMLTablePage.Replace("#NameOfPerson#", objBaptism.NameOfPerson);
-            strHTMLTablePage = strHTMLTablePage.Replace("#NameOfPerson#", objBaptism.NameOfPerson);
             strHTMLTablePage = strHTMLTablePage.Replace("#Bday#", objBaptism.Bday);
             strHTMLTablePage = strHTMLTablePage.Replace("#BMonth#", objBaptism.BMonth);
             strHTMLTablePage = strHTMLTablePage.Replace("#Byear#", objBaptism.Byear);

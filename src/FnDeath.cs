@@ -423,8 +423,6 @@ namespace ChurchCerts
             RS = RS.Replace("#HESHE#", _heshe);
             RS = RS.Replace("#HESHE2#", _heshe2);
             RS = RS.Replace("#STATUS#", _status);
-            RS = RS.Replace("#STATUS1#", objDeath.dsatusof);
-            RS = RS.Replace("#STATUS2#", objDeath.dsatusof2);
 
             RS = RS.Replace("#REGISTERDATE#", DateTime.Today.ToString("dd-MMM-yyyy"));
           
