@@ -205,7 +205,7 @@ namespace ChurchCerts
             }
         }
 
-        //This function will check if register no exists aalready for the baptism year
+        //This function will check if register no exists already for the baptism year
         public static string CheckDuplicateRegNo(int RegYear, int RegNo,int CID)
         {
             SqlDataReader sqldataReader = null;

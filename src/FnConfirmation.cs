@@ -14,7 +14,7 @@ namespace ChurchCerts
     public class FnConfirmation : DB
     {
         #region Methods
-        public static List<ConfirmationLimited> SearchConfirmation(string NameOfPerson, bool checkDOC, DateTime FDOC, DateTime TDOC, int RecCoutstoDisplay = -1)
+        public static List<ConfirmationLimited> SearchConfirmation(string NameOfPerson, bool checkDOC, DateTime FDOC, DateTime TDOC, int RecCountsToDisplay = -1)
         {
             SqlDataReader reader = null;
             SqlConnection conn = null;
@@ -24,13 +24,13 @@ namespace ChurchCerts
 
                 List<ConfirmationLimited> objlst = new List<ConfirmationLimited>();
 
-                if (RecCoutstoDisplay == -1)
+                if (RecCountsToDisplay == -1)
                 {
                     SQL = "Select ";
                 }
                 else
                 {
-                    SQL = "Select top " + RecCoutstoDisplay + " ";
+                    SQL = "Select top " + RecCountsToDisplay + " ";
                 }
 
                 SQL += " CID, nameofperson, fathersname,mothersname,Format (confirmedon, 'dd/mmm/yyyy') as confirmon from cms_confirmation where isdeleted=0 ";
@@ -107,7 +107,7 @@ namespace ChurchCerts
             }
         }
 
-        public static int SaveConfirmationDeatils(ClsConfirmation ObjConfirm)
+        public static int SaveConfirmationDetails(ClsConfirmation ObjConfirm)
         {
             String SQL = "";
             if (ObjConfirm.CID == 0)

@@ -12,17 +12,17 @@ namespace ChurchCerts
     public class FnMarriage:DB
     {
        
-        public static List<MarriageLimited> SearchMarriage(string NameOfBrideOrGroom, string YearOfRegistration="", int DisplayRecodsCount = -1)
+        public static List<MarriageLimited> SearchMarriage(string NameOfBrideOrGroom, string YearOfRegistration="", int DisplayRecordsCount = -1)
         {
             SqlDataReader dr = null; SqlConnection cn = null;
             try
             {
                 string sqod = "";
                 List<MarriageLimited> result = new List<MarriageLimited>();
-                if (DisplayRecodsCount == -1)
+                if (DisplayRecordsCount == -1)
                     sqod = "Select ";
                 else
-                    sqod = "Select top " + DisplayRecodsCount + " ";
+                    sqod = "Select top " + DisplayRecordsCount + " ";
 
                 sqod = sqod+ " ID, gname, bname, registeryear &'-' & registerno as registeryearNo from cms_marriage where isdeleted=0";
                 //search parms
@@ -91,7 +91,7 @@ namespace ChurchCerts
                   cn.Close();
           }
         }
-        public static int SaveMarriageDeatils(Marriage ObjMarriage)
+        public static int SaveMarriageDetails(Marriage ObjMarriage)
         {
             string sqlInsert = "";
 

@@ -97,7 +97,7 @@ namespace ChurchCerts
                 case 1:
                     ClsConfirmation ObjConfirm = (ClsConfirmation)m_Record;
                     ObjConfirm.lastmodified = DateTime.Now;
-                    ID = ObjConfirm.CID = FnConfirmation.SaveConfirmationDeatils(ObjConfirm);
+                    ID = ObjConfirm.CID = FnConfirmation.SaveConfirmationDetails(ObjConfirm);
                     break;
                 case 2:
                     Death ObjDeath = (Death)m_Record;
@@ -114,7 +114,7 @@ namespace ChurchCerts
                     if (Clash == "")
                     {
                         ObjMarriage.lastmodified = DateTime.Now;
-                        ID = ObjMarriage.ID = FnMarriage.SaveMarriageDeatils(ObjMarriage);
+                        ID = ObjMarriage.ID = FnMarriage.SaveMarriageDetails(ObjMarriage);
                     }
                     break;
             }

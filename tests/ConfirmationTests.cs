@@ -25,16 +25,16 @@ public class ConfirmationTests : TempDatabase
     public void A_confirmation_is_saved_edited_found_certified_and_deleted()
     {
         ClsConfirmation Con = NewConfirmation("John Paul", new DateTime(2019, 4, 28));
-        int ID = FnConfirmation.SaveConfirmationDeatils(Con);
+        int ID = FnConfirmation.SaveConfirmationDetails(Con);
         Con.CID = ID;
         Con.nameofperson = "John Paul Thomas Kunnel Puthenpurayil Mathew";
         Con.mothersname = "Anna Joseph";
-        Assert.Equal(ID, FnConfirmation.SaveConfirmationDeatils(Con));
+        Assert.Equal(ID, FnConfirmation.SaveConfirmationDetails(Con));
         ClsConfirmation Read = FnConfirmation.GetConfirmationDetails(ID);
         Assert.Equal("Anna Joseph", Read.mothersname);
         Assert.Equal(new DateTime(2019, 4, 28), Read.confirmedon);
 
-        int Other = FnConfirmation.SaveConfirmationDeatils(NewConfirmation("Mary Rose", new DateTime(2021, 5, 2)));
+        int Other = FnConfirmation.SaveConfirmationDetails(NewConfirmation("Mary Rose", new DateTime(2021, 5, 2)));
         DateTime Day = new DateTime(2019, 4, 28);
         Assert.Equal(new[] { Other, ID }, Search("", false, Day, Day));
         Assert.Equal(new[] { ID }, Search("Kunnel", false, Day, Day));
@@ -58,11 +58,11 @@ public class ConfirmationTests : TempDatabase
     {
         ClsConfirmation Con = NewConfirmation("Mary Rose", DateTime.Today);
         Con.sondaughter = "daughter";
-        FnConfirmation.GenerateConfirmationReport(FnConfirmation.SaveConfirmationDeatils(Con));
+        FnConfirmation.GenerateConfirmationReport(FnConfirmation.SaveConfirmationDetails(Con));
         Assert.Contains(" / daughter of", Kept(Certificate("confirmation.html")).Replace("&nbsp;", " "));
 
         Con.sondaughter = "Son";
-        FnConfirmation.GenerateConfirmationReport(FnConfirmation.SaveConfirmationDeatils(Con));
+        FnConfirmation.GenerateConfirmationReport(FnConfirmation.SaveConfirmationDetails(Con));
         Assert.Contains("son /  of", Kept(Certificate("confirmation.html")));
     }
 }

@@ -30,16 +30,16 @@ public class MarriageTests : TempDatabase
     public void A_marriage_is_saved_edited_found_certified_and_deleted()
     {
         Marriage Couple = NewMarriage("Thomas Joseph", "Mary George", 2023, 12);
-        int ID = FnMarriage.SaveMarriageDeatils(Couple);
+        int ID = FnMarriage.SaveMarriageDetails(Couple);
         Couple.ID = ID;
         Couple.gprofession = "engineer";
         Couple.gfullname = "Thomas Joseph Kunnel Puthenpurayil Mathew Varghese";
-        Assert.Equal(ID, FnMarriage.SaveMarriageDeatils(Couple));
+        Assert.Equal(ID, FnMarriage.SaveMarriageDetails(Couple));
         Marriage Read = FnMarriage.GetMarriageDetails(ID);
         Assert.Equal("engineer", Read.gprofession);
         Assert.Equal(DateTime.Today, Read.rdate);
 
-        int Other = FnMarriage.SaveMarriageDeatils(NewMarriage("Paul Peter", "Rose Mathew", 2024, 1));
+        int Other = FnMarriage.SaveMarriageDetails(NewMarriage("Paul Peter", "Rose Mathew", 2024, 1));
         Assert.Equal(new[] { Other, ID }, Search(""));
         Assert.Equal(new[] { ID }, Search("Thomas"));
         Assert.Equal(new[] { ID }, Search("Mary"));
@@ -59,7 +59,7 @@ public class MarriageTests : TempDatabase
     [Fact]
     public void A_register_number_clashes_only_with_another_live_record()
     {
-        int ID = FnMarriage.SaveMarriageDeatils(NewMarriage("Thomas Joseph", "Mary George", 2023, 12));
+        int ID = FnMarriage.SaveMarriageDetails(NewMarriage("Thomas Joseph", "Mary George", 2023, 12));
         Assert.Equal("Thomas Joseph and Mary George", FnMarriage.CheckDuplicateRegNo(2023, 12, 0));
         Assert.Equal("", FnMarriage.CheckDuplicateRegNo(2023, 12, ID));
         FnMarriage.DeleteMarriageRecord(ID);
@@ -76,7 +76,7 @@ public class MarriageTests : TempDatabase
         Couple.bchurchchapel = "noch";
         Couple.barchordiocese = "neither";
         Couple.marriageinchurchchapel = "chapel";
-        FnMarriage.GenerateMarriageReport(FnMarriage.SaveMarriageDeatils(Couple));
+        FnMarriage.GenerateMarriageReport(FnMarriage.SaveMarriageDetails(Couple));
         string Kept = TempDatabase.Kept(Certificate("marriage.html"));
         Assert.Contains("of the /Chapel of <b>GCHURCH</b>, Archdiocese/ of <b>GDIOCESE</b>", Kept);
         Assert.Contains("/widower of", Kept);
@@ -87,7 +87,7 @@ public class MarriageTests : TempDatabase
         Couple.garchordiocese = "diocese";
         Couple.bchurchchapel = "church";
         Couple.barchordiocese = "other";
-        FnMarriage.GenerateMarriageReport(FnMarriage.SaveMarriageDeatils(Couple));
+        FnMarriage.GenerateMarriageReport(FnMarriage.SaveMarriageDetails(Couple));
         Kept = TempDatabase.Kept(Certificate("marriage.html"));
         Assert.Contains("of the Church/ of <b>GCHURCH</b>, /Diocese of <b>GDIOCESE</b>", Kept);
         Assert.Contains("of the Church/ of <b>BCHURCH</b>,  <b>BDIOCESE</b>", Kept);

@@ -9,9 +9,9 @@ public class SearchedNameTests : TempDatabase
     {
         const string Name = "Mary O'Neil & #Rose?";
         FnBaptism.SaveBaptismDetails(new ClsBaptism { BaptismalName = Name, Gender = "", BaptisedIn = "", ConsiderDOB = true });
-        FnConfirmation.SaveConfirmationDeatils(new ClsConfirmation { nameofperson = Name, sondaughter = "" });
+        FnConfirmation.SaveConfirmationDetails(new ClsConfirmation { nameofperson = Name, sondaughter = "" });
         FnDeath.SaveDeathDetails(new Death { DeceasedName = Name, sex = "" });
-        FnMarriage.SaveMarriageDeatils(new Marriage { bname = Name, gname = "Thomas" });
+        FnMarriage.SaveMarriageDetails(new Marriage { bname = Name, gname = "Thomas" });
 
         Assert.Equal(Name, FnBaptism.SearchBapCertificates("O'Neil & #", false, DateTime.Today, DateTime.Today, "")[0].BaptismalName);
         Assert.Equal(Name, FnConfirmation.SearchConfirmation("O'Neil & #", false, DateTime.Today, DateTime.Today)[0].nameofperson);
