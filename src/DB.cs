@@ -19,7 +19,7 @@ namespace ChurchCerts
         protected static DataTable ExecuteSelectQuery(string SQL)
         {
             OleDbConnection connection = null;
-            DataSet dt = new DataSet();
+            DataSet ds = new DataSet();
 
             try
             {
@@ -27,15 +27,15 @@ namespace ChurchCerts
                 OleDbCommand command = new OleDbCommand(SQL, connection);
                 OleDbDataAdapter adapter = new OleDbDataAdapter(command);
                 connection.Open();
-                adapter.Fill(dt);
-                return dt.Tables[0];
+                adapter.Fill(ds);
+                return ds.Tables[0];
             }
             finally
             {
                 if (connection != null)
                     connection.Close();
                 connection = null;
-                dt = null;
+                ds = null;
             }
         }
     }

@@ -74,13 +74,13 @@ namespace ChurchCerts
 
                 DataTable dtable = ExecuteSelectQuery(SQL);
 
-                string didselected = "";
+                string dnameselected = "";
 
                 foreach (DataRow row in dtable.Rows)
                 {
-                    didselected = row["dname"] == DBNull.Value ? "" : Convert.ToString(row["dname"]);
+                    dnameselected = row["dname"] == DBNull.Value ? "" : Convert.ToString(row["dname"]);
                 }
-                return didselected;
+                return dnameselected;
 
             }
             finally
@@ -107,7 +107,7 @@ namespace ChurchCerts
                        " dname=?, dday=?, dmonth=?, dyear=?, sex=?, DeceasedName=?, dstatus=?, dsatusof=?, dresiding=?, ddiedparish=?, dage=?, cemetery=?, cemeteryparish=?, burialday=?, burialmonth=?, burialyear=?, parentname=?, survivedby=?, remarks=?, registeryear=?, registerno=?, registerchurch=?,   LastUpdated=? " +
                        " where DID=? ";
             }
-            string SQL2 = "Select @@Identity";
+            string IdentitySQL = "Select @@Identity";
 
             int result;
             using (OleDbConnection conn = new OleDbConnection(ConnectionStr))
@@ -179,7 +179,7 @@ namespace ChurchCerts
                         comm.ExecuteNonQuery();
                         if (ObjDeath.DID == 0)
                         {
-                            comm.CommandText = SQL2;
+                            comm.CommandText = IdentitySQL;
                             result = (int)comm.ExecuteScalar();
                         }
                         else
@@ -358,8 +358,8 @@ namespace ChurchCerts
             Death objDeath = GetDeathDetailsForReport(CertificateID);
 
             //get the report template
-            string RS = functions.GetReportTemplate("death.rpt");
-            if (RS == "TFDE") return "TFDE";
+            string Template = functions.GetReportTemplate("death.rpt");
+            if (Template == "TFDE") return "TFDE";
 
             string _ReportFilePath = Program.ReportPath + "death.html";
 
@@ -393,38 +393,38 @@ namespace ChurchCerts
 
           
 
-            RS = RS.Replace("#DNAME#", objDeath.dname);
-            RS = RS.Replace("#DDAY#", objDeath.dday);
-            RS = RS.Replace("#DMONTH#", objDeath.dmonth);
-            RS = RS.Replace("#DYEAR#", objDeath.dyear);
-            RS = RS.Replace("#DYEAR2#", objDeath.dyear2);
-            RS = RS.Replace("#SEX#", _sex);
-            RS = RS.Replace("#DECEASEDNAME#", objDeath.DeceasedName);
-            RS = RS.Replace("#STATUS1#", objDeath.dsatusof);
-            RS = RS.Replace("#STATUS2#", objDeath.dsatusof2);
-            RS = RS.Replace("#DRESIDING#", objDeath.dresiding);
-            RS = RS.Replace("#DDIEDPARISH#", objDeath.ddiedparish);
-            RS = RS.Replace("#DAGE#", objDeath.dage);
-            RS = RS.Replace("#CEMETERY#", objDeath.cemetery);
-            RS = RS.Replace("#CEMETERYPARISH#", objDeath.cemeteryparish);
-            RS = RS.Replace("#BURIALDAY#", objDeath.burialday);
-            RS = RS.Replace("#BURIALMONTH#", objDeath.burialmonth);
-            RS = RS.Replace("#BURIALYEAR#", objDeath.burialyear);
-            RS = RS.Replace("#BURIALYEAR2#", objDeath.burialyear2);
-            RS = RS.Replace("#PARENTNAME#", objDeath.parentname);
-            RS = RS.Replace("#PARENTNAME2#", objDeath.parentname2);
-            RS = RS.Replace("#SURVIVEDBY#", objDeath.survivedby);
-            RS = RS.Replace("#REMARKS#", objDeath.remarks);
-            RS = RS.Replace("#REMARKS2#", objDeath.remarks2);
-            RS = RS.Replace("#REGISTERYEAR#", objDeath.registeryear.ToString());
-            RS = RS.Replace("#REGISTERNO#", objDeath.registerno.ToString());
-            RS = RS.Replace("#REGISTERCHURCH#", objDeath.registerchurch);
+            Template = Template.Replace("#DNAME#", objDeath.dname);
+            Template = Template.Replace("#DDAY#", objDeath.dday);
+            Template = Template.Replace("#DMONTH#", objDeath.dmonth);
+            Template = Template.Replace("#DYEAR#", objDeath.dyear);
+            Template = Template.Replace("#DYEAR2#", objDeath.dyear2);
+            Template = Template.Replace("#SEX#", _sex);
+            Template = Template.Replace("#DECEASEDNAME#", objDeath.DeceasedName);
+            Template = Template.Replace("#STATUS1#", objDeath.dsatusof);
+            Template = Template.Replace("#STATUS2#", objDeath.dsatusof2);
+            Template = Template.Replace("#DRESIDING#", objDeath.dresiding);
+            Template = Template.Replace("#DDIEDPARISH#", objDeath.ddiedparish);
+            Template = Template.Replace("#DAGE#", objDeath.dage);
+            Template = Template.Replace("#CEMETERY#", objDeath.cemetery);
+            Template = Template.Replace("#CEMETERYPARISH#", objDeath.cemeteryparish);
+            Template = Template.Replace("#BURIALDAY#", objDeath.burialday);
+            Template = Template.Replace("#BURIALMONTH#", objDeath.burialmonth);
+            Template = Template.Replace("#BURIALYEAR#", objDeath.burialyear);
+            Template = Template.Replace("#BURIALYEAR2#", objDeath.burialyear2);
+            Template = Template.Replace("#PARENTNAME#", objDeath.parentname);
+            Template = Template.Replace("#PARENTNAME2#", objDeath.parentname2);
+            Template = Template.Replace("#SURVIVEDBY#", objDeath.survivedby);
+            Template = Template.Replace("#REMARKS#", objDeath.remarks);
+            Template = Template.Replace("#REMARKS2#", objDeath.remarks2);
+            Template = Template.Replace("#REGISTERYEAR#", objDeath.registeryear.ToString());
+            Template = Template.Replace("#REGISTERNO#", objDeath.registerno.ToString());
+            Template = Template.Replace("#REGISTERCHURCH#", objDeath.registerchurch);
 
-            RS = RS.Replace("#HESHE#", _heshe);
-            RS = RS.Replace("#HESHE2#", _heshe2);
-            RS = RS.Replace("#STATUS#", _status);
+            Template = Template.Replace("#HESHE#", _heshe);
+            Template = Template.Replace("#HESHE2#", _heshe2);
+            Template = Template.Replace("#STATUS#", _status);
 
-            RS = RS.Replace("#REGISTERDATE#", DateTime.Today.ToString("dd-MMM-yyyy"));
+            Template = Template.Replace("#REGISTERDATE#", DateTime.Today.ToString("dd-MMM-yyyy"));
           
 
             if (File.Exists(_ReportFilePath))
@@ -433,7 +433,7 @@ namespace ChurchCerts
 
             }
 
-            File.WriteAllText(_ReportFilePath, RS, Encoding.UTF8);
+            File.WriteAllText(_ReportFilePath, Template, Encoding.UTF8);
 
             return "OK";
 

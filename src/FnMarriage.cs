@@ -17,24 +17,24 @@ namespace ChurchCerts
             SqlDataReader dr = null; SqlConnection cn = null;
             try
             {
-                string sqod = "";
+                string sqlSearch = "";
                 List<MarriageLimited> result = new List<MarriageLimited>();
                 if (DisplayRecordsCount == -1)
-                    sqod = "Select ";
+                    sqlSearch = "Select ";
                 else
-                    sqod = "Select top " + DisplayRecordsCount + " ";
+                    sqlSearch = "Select top " + DisplayRecordsCount + " ";
 
-                sqod = sqod+ " ID, gname, bname, registeryear &'-' & registerno as registeryearNo from cms_marriage where isdeleted=0";
+                sqlSearch = sqlSearch+ " ID, gname, bname, registeryear &'-' & registerno as registeryearNo from cms_marriage where isdeleted=0";
                 //search parms
                 if(NameOfBrideOrGroom.Trim()!="")
-                     sqod = sqod + " and (gname like ? or bname like ?) ";
+                     sqlSearch = sqlSearch + " and (gname like ? or bname like ?) ";
                 if(YearOfRegistration.Trim()!="")
-                    sqod = sqod + " and  registeryear=?";
-                sqod = sqod + " Order by ID desc";
+                    sqlSearch = sqlSearch + " and  registeryear=?";
+                sqlSearch = sqlSearch + " Order by ID desc";
                 DataTable dt = new DataTable();
                 using (OleDbConnection searchCn = new OleDbConnection(DB.ConnectionStr))
                 {
-                    using (OleDbCommand cmd = new OleDbCommand(sqod, searchCn))
+                    using (OleDbCommand cmd = new OleDbCommand(sqlSearch, searchCn))
                     {
                         if (NameOfBrideOrGroom.Trim() != "")
                         {
@@ -74,8 +74,8 @@ namespace ChurchCerts
             SqlDataReader dr = null; SqlConnection cn = null; 
             try
           {
-              string sqod = "select gname & ' and ' &  bname as couplename   from cms_marriage where registeryear=" + RegYear + " and  registerno=" + RegNo + " and isdeleted=0 and ID<>" + CID;
-              DataTable dt = DB.ExecuteSelectQuery(sqod);
+              string sqlCheck = "select gname & ' and ' &  bname as couplename   from cms_marriage where registeryear=" + RegYear + " and  registerno=" + RegNo + " and isdeleted=0 and ID<>" + CID;
+              DataTable dt = DB.ExecuteSelectQuery(sqlCheck);
               string result="";
               foreach (DataRow item in dt.Rows)
               {
@@ -93,25 +93,25 @@ namespace ChurchCerts
         }
         public static int SaveMarriageDetails(Marriage ObjMarriage)
         {
-            string sqlInsert = "";
+            string sqlSave = "";
 
             if (ObjMarriage.ID == 0)
             {
-                sqlInsert = "insert into `cms_marriage` (`gname`, `bname`, `gfullname`, `gfather`, `gmother`, `gbirthplace`, `gresidence`, `gchurchchapel`, `gchurch`, `garchordiocese`, `garchdiocese`, `gprofession`, `gbachorwidow`, `gbachelor`, `bfullname`, `bfather`, `bmother`, `bbirthplace`, `bresidence`, `bchurchchapel`, `bchurch`, `barchordiocese`, `barchdiocese`, `bprofession`, `bspinster`, `bspinsterwidow`, `marriageday`, `marriagemonth`, `marriageyear`, `marriageinchurchchapel`, `marriagechurch`, `priest`, `witness`, `remarks`, `registeryear`, `registerno`, `churchof`, `rdate`, `lastmodified`, `isdeleted`) values (?,?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
+                sqlSave = "insert into `cms_marriage` (`gname`, `bname`, `gfullname`, `gfather`, `gmother`, `gbirthplace`, `gresidence`, `gchurchchapel`, `gchurch`, `garchordiocese`, `garchdiocese`, `gprofession`, `gbachorwidow`, `gbachelor`, `bfullname`, `bfather`, `bmother`, `bbirthplace`, `bresidence`, `bchurchchapel`, `bchurch`, `barchordiocese`, `barchdiocese`, `bprofession`, `bspinster`, `bspinsterwidow`, `marriageday`, `marriagemonth`, `marriageyear`, `marriageinchurchchapel`, `marriagechurch`, `priest`, `witness`, `remarks`, `registeryear`, `registerno`, `churchof`, `rdate`, `lastmodified`, `isdeleted`) values (?,?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
 
             }
             else
             {
-                sqlInsert = "update cms_marriage set gname=?,bname=?, gfullname=?, gfather=?, gmother=?, gbirthplace=?, gresidence=?, gchurchchapel=?, gchurch=?, garchordiocese=?, garchdiocese=?, gprofession=?, gbachorwidow=?, gbachelor=?, bfullname=?, bfather=?, bmother=?, bbirthplace=?, bresidence=?, bchurchchapel=?, bchurch=?, barchordiocese=?, barchdiocese=?, bprofession=?, bspinster=?, bspinsterwidow=?, marriageday=?, marriagemonth=?, marriageyear=?, marriageinchurchchapel=?, marriagechurch=?, priest=?, witness=?, remarks=?, registeryear=?, registerno=?, churchof=?, lastmodified=? where ID=? ";
+                sqlSave = "update cms_marriage set gname=?,bname=?, gfullname=?, gfather=?, gmother=?, gbirthplace=?, gresidence=?, gchurchchapel=?, gchurch=?, garchordiocese=?, garchdiocese=?, gprofession=?, gbachorwidow=?, gbachelor=?, bfullname=?, bfather=?, bmother=?, bbirthplace=?, bresidence=?, bchurchchapel=?, bchurch=?, barchordiocese=?, barchdiocese=?, bprofession=?, bspinster=?, bspinsterwidow=?, marriageday=?, marriagemonth=?, marriageyear=?, marriageinchurchchapel=?, marriagechurch=?, priest=?, witness=?, remarks=?, registeryear=?, registerno=?, churchof=?, lastmodified=? where ID=? ";
             }
 
-            string sqIdentity = "Select @@Identity";   
+            string sqlIdentity = "Select @@Identity";   
 
             int id = 0;
 
             using (OleDbConnection cn = new OleDbConnection(DB.ConnectionStr))
             {
-                using (OleDbCommand cmd = new OleDbCommand(sqlInsert, cn))
+                using (OleDbCommand cmd = new OleDbCommand(sqlSave, cn))
                 {
                     try
                     {
@@ -206,7 +206,7 @@ namespace ChurchCerts
 
                         if (ObjMarriage.ID == 0)
                         {
-                            cmd.CommandText = sqIdentity;
+                            cmd.CommandText = sqlIdentity;
                             id = (int)cmd.ExecuteScalar();
                         }
                         else
@@ -224,10 +224,10 @@ namespace ChurchCerts
         }
         public static void DeleteMarriageRecord(int MarriageCertificateID)
         {
-            string sqlInsert = "update cms_Marriage set isdeleted=1 where ID=? ";
+            string sqlDelete = "update cms_Marriage set isdeleted=1 where ID=? ";
             using (OleDbConnection cn = new OleDbConnection(DB.ConnectionStr))
             {
-                using (OleDbCommand cmd = new OleDbCommand(sqlInsert, cn))
+                using (OleDbCommand cmd = new OleDbCommand(sqlDelete, cn))
                 { 
                     try
                     {
